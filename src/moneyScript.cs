@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Money pickup that expires after lifespan seconds, 4.5 by default.
+/// </summary>
+[System.Serializable]
+public class moneyScript : MonoBehaviour
+{
+	public float lifespan = 4.5f;
+	
+	private GameObject go;
+	public virtual void Start ()
+	{
+		//find the game manager
+		go = (GameObject)GameObject.FindWithTag("gameManager");
+		destroyMoneyPack();
+	}
+	
+	public virtual void OnTriggerEnter( Collider other)
+	{
+		//give money, then the money pack disappears
+		go.GetComponent<gameManager>().giveMoney();
+			
+		Destroy(transform.root.gameObject);
+	}
+	
+	public virtual void destroyMoneyPack()
+	{
+		Destroy(transform.root.gameObject, lifespan);
+	}
+}

@@ -1,0 +1,57 @@
+		using System;
+		using System.Collections;
+		using UnityEngine;
+
+		[System.Serializable]
+		public class tySign : MonoBehaviour
+		{
+			public GameObject title;
+
+			private GameObject go;
+
+			private GameObject go1;
+
+			public virtual void  Start()
+			{
+				go = GameObject.FindWithTag("Player");
+				go1 = GameObject.FindWithTag("gameManager");
+			}
+			
+			public virtual void  Update()
+			{
+				bool da = true;
+				if (this.gameObject.renderer.enabled == da)
+				{
+					// Exact float match: only a player scale of exactly -1.7 or 1.7 sets the
+					// sign's scale.
+					if (go.transform.localScale.x == - 1.7F)
+					{
+						float a = 1.5F;
+						var p = this.gameObject.transform.localScale;
+						var z = p.x = a;
+						var @as = this.gameObject.transform.localScale = p;
+					}
+					if (go.transform.localScale.x == 1.7F)
+					{
+						float t = 1.5F;
+						var x = this.gameObject.transform.localScale;
+						var by = x.x = t;
+						var cp = this.gameObject.transform.localScale = x;
+					}
+				}
+				// Every frame with lvl11 at 2 starts another endGame coroutine, each loading the
+				// menu after 27 seconds.
+				if (((gameManager) go1.GetComponent(typeof(gameManager))).lvl11 == 2)
+				{
+					StartCoroutine(this.endGame());
+				}
+			}
+			
+			public virtual IEnumerator endGame()
+			{
+				yield return new WaitForSeconds(25);
+				this.renderer.enabled = true;
+				yield return new WaitForSeconds(2);
+				Application.LoadLevel("mainMenu");
+			}
+		}
