@@ -45,7 +45,7 @@ public class stageCY04 : MonoBehaviour
 							scale = transform.localScale;
 							scale.z = 0.82f;
 							transform.localScale = scale;
-							(go.GetComponent(typeof(gameManager)) as gameManager).stageSelected = 11;
+							(go.GetComponent(typeof(gameManager)) as gameManager).stageSelected = 10;
 							audio.clip = equipSound;
 							audio.Play();
 							// t / fadeTime is 1 / 1 = 1, so Lerp returns fadedColor outright:

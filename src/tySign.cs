@@ -39,9 +39,9 @@
 						var cp = this.gameObject.transform.localScale = x;
 					}
 				}
-				// Every frame with lvl11 at 2 starts another endGame coroutine, each loading the
+				// Every frame with Level11Progress at 2 starts another endGame coroutine, each loading the
 				// menu after 27 seconds.
-				if (((gameManager) go1.GetComponent(typeof(gameManager))).lvl11 == 2)
+				if (((gameManager) go1.GetComponent(typeof(gameManager))).Level11Progress == 2)
 				{
 					StartCoroutine(this.endGame());
 				}
