@@ -230,7 +230,7 @@ public static class Scenes
 	/// <summary>Reached only from the editor, as the shop's own scene: its manager holds money to spend.</summary>
 	static void Weapons()
 	{
-		GameManager(2000);
+		GameManager(2500);
 		MainCamera(null);
 		ShopButton("weaponNumber00", -9).AddComponent<weaponNumber00>().cashSound = Sound("cash", 0.5f);
 		ShopButton("weaponNumber01", -3).AddComponent<weaponNumber01>().cashSound = Sound("cash", 0.5f);
