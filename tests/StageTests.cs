@@ -67,9 +67,11 @@ public class StageTests
 	public void BulletsDamageAZombieUntilItDiesForPoints()
 	{
 		World.Enter();
+		World.Life.health = 1000;
 		World.Until(() => Tagged("enemy").Any(z => z.transform.position.x < 11), 10);
-		var zombie = Tagged("enemy").First(z => z.transform.position.x < 11).GetComponent<enemy>();
-		int alive = World.Zombies;
+		var zombie = Tagged("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
+		var counter = GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>();
+		int gone = counter.zbspawned - counter.m_numZombies;
 		Game.Tap("attackButton");
 		Game.Wait(0.3f);
 		Assert.InRange(zombie.enemyHealth, 14 - 3.1f, 14 - 2.8f);
@@ -79,7 +81,7 @@ public class StageTests
 		var m = World.Manager;
 		Assert.InRange(m.playerScore, 1, 6);
 		Assert.Equal(new[] { 1, 1 }, new[] { m.zombieskilled, m.m_numZombiesTotal });
-		Assert.True(World.Zombies <= alive);
+		Assert.Equal(gone + 1, counter.zbspawned - counter.m_numZombies);
 	}
 
 	[Fact]
