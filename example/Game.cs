@@ -38,11 +38,14 @@ public static class Game
 
 	public static void Escape() { Engine.Frame(true); }
 
+	/// <summary>The texts of the labels the last frame drew.</summary>
+	public static string[] Labels() { return Engine.drawn.Where(d => d.text != null).Select(d => d.text).ToArray(); }
+
 	public static string Status()
 	{
 		var manager = GameObject.FindWithTag("gameManager").GetComponent<gameManager>();
 		var player = GameObject.FindWithTag("Player");
-		var labels = string.Join(" ", Engine.drawn.Where(d => d.text != null).Select(d => d.text));
+		var labels = string.Join(" ", Labels());
 		return string.Format(CultureInfo.InvariantCulture,
 			"{0} | labels: {1} | money {2} | score {3} | ammo {4} {5} {6} | weapon {7} | health {8} | zombies {9}",
 			Scenes.BuildList[Application.loadedLevel].name, labels, manager.playerMoney, manager.playerScore,

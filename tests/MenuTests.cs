@@ -120,14 +120,12 @@ public class MenuTests
 		World.Open("weapons");
 		World.Manager.playerScore = 123456;
 		Game.Wait(Engine.step);
-		Assert.Contains("99999", Labels());
+		Assert.Contains("99999", Game.Labels());
 		Assert.Equal(99999, World.Manager.playerScore);
 		World.Manager.playerScore = 42;
 		Game.Wait(Engine.step);
-		Assert.Contains("00042", Labels());
+		Assert.Contains("00042", Game.Labels());
 		World.Open("mainMenu");
-		Assert.Empty(Labels());
+		Assert.Empty(Game.Labels());
 	}
-
-	static string[] Labels() { return Engine.drawn.Where(d => d.text != null).Select(d => d.text).ToArray(); }
 }

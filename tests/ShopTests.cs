@@ -9,7 +9,7 @@ public class ShopTests
 	{
 		World.Open("weapons");
 		var m = World.Manager;
-		Assert.Contains("2500", Engine.drawn.Select(d => d.text));
+		Assert.Contains("2500", Game.Labels());
 		Game.Tap("weaponNumber00");
 		Assert.Equal(new[] { 2400, 1 }, new[] { m.playerMoney, m.ammoBought });
 		Assert.InRange(gameManager.bulletsrem, 350, 374);

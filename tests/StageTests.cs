@@ -70,7 +70,7 @@ public class StageTests
 		World.Life.health = 1000;
 		World.Until(() => Tagged("enemy").Any(z => z.transform.position.x < 11), 10);
 		var zombie = Tagged("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
-		var counter = GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>();
+		var counter = World.Counter;
 		int gone = counter.zbspawned - counter.m_numZombies;
 		Game.Tap("attackButton");
 		Game.Wait(0.3f);
@@ -90,7 +90,7 @@ public class StageTests
 		World.Enter();
 		World.Life.health = 1000;
 		World.Until(() => World.Zombies == 3, 10);
-		var counter = GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>();
+		var counter = World.Counter;
 		World.Until(() => World.Life.health < 1000, 20);
 		Assert.Contains(Tagged("enemy"), z => Vector3.Distance(z.transform.position, World.Player.transform.position) <= 4.2f);
 		World.Until(() => Time.time > 20, 20);
@@ -133,7 +133,7 @@ public class StageTests
 	{
 		World.Enter();
 		World.Until(() => World.Life.health <= 0, 30);
-		var counter = GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>();
+		var counter = World.Counter;
 		int spawned = counter.zbspawned;
 		Assert.Contains("sound headExplodes", World.said);
 		Assert.False(GameObject.Find("rightButton").GetComponent<hudControlRight>().enabled || GameObject.Find("leftButton").GetComponent<hudControlLeft>().enabled

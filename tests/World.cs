@@ -35,7 +35,8 @@ static class World
 	public static gameManager Manager { get { return GameObject.FindWithTag("gameManager").GetComponent<gameManager>(); } }
 	public static GameObject Player { get { return GameObject.FindWithTag("Player"); } }
 	public static playerlifebar Life { get { return Player.GetComponent<playerlifebar>(); } }
-	public static int Zombies { get { return GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>().m_numZombies; } }
+	public static ZombieCountScript Counter { get { return GameObject.FindWithTag("zombieCounter").GetComponent<ZombieCountScript>(); } }
+	public static int Zombies { get { return Counter.m_numZombies; } }
 
 	/// <summary>Runs frames until the condition holds; fails past the time limit.</summary>
 	public static void Until(Func<bool> done, float seconds)

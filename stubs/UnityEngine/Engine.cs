@@ -60,7 +60,7 @@ namespace UnityEngine
 			Time.deltaTime = step * Time.timeScale;
 			now += Time.deltaTime;
 			frame++;
-			foreach (var b in Behaviours())
+			foreach (var b in Live<MonoBehaviour>())
 				if (b.enabled && !b.started && b.gameObject.Active)
 				{
 					b.started = true;
@@ -77,7 +77,7 @@ namespace UnityEngine
 			RunInvokes();
 			var cam = Camera.main;
 			if (cam != null)
-				foreach (var r in objects.Where(g => g.Active).SelectMany(g => g.components.OfType<Renderer>()).ToList())
+				foreach (var r in Live<Renderer>())
 				{
 					bool visible = r.enabled && cam.Sees(r.transform.position);
 					if (r.seen && !visible) Send(r.gameObject, "OnBecameInvisible");
@@ -97,11 +97,12 @@ namespace UnityEngine
 			Engine.touches = new Touch[0]; Engine.escape = false;
 		}
 
-		static List<MonoBehaviour> Behaviours() { return objects.Where(g => g.Active).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }
+		/// <summary>A snapshot of the components of type T on the objects in the scene.</summary>
+		internal static List<T> Live<T>() { return objects.Where(g => g.Active).SelectMany(g => g.components.OfType<T>()).ToList(); }
 
 		static void Each(string message)
 		{
-			foreach (var b in Behaviours())
+			foreach (var b in Live<MonoBehaviour>())
 				if (b.started && b.enabled && b.gameObject.Active) Call(b, message);
 		}
 

@@ -1,7 +1,6 @@
 // A plain stand-in for the Unity engine: box colliders, triggers, raycasts and an orthographic camera.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -59,7 +58,7 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
-			foreach (var c in Colliders())
+			foreach (var c in Engine.Live<Collider>())
 			{
 				float near = float.MinValue, far = float.MaxValue;
 				var centre = c.transform.position;
@@ -79,11 +78,6 @@ namespace UnityEngine
 
 		static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
 
-		static List<Collider> Colliders()
-		{
-			return Engine.objects.Where(g => g.Active).SelectMany(g => g.components.OfType<Collider>()).ToList();
-		}
-
 		static bool Overlap(Collider a, Collider b)
 		{
 			Vector3 d = a.transform.position - b.transform.position, h = a.Half + b.Half;
@@ -93,10 +87,9 @@ namespace UnityEngine
 		/// <summary>Moves each rigidbody by its velocity, then sends OnTriggerEnter to both sides of each new trigger overlap.</summary>
 		internal static void Step()
 		{
-			foreach (var g in Engine.objects.Where(g => g.Active).ToList())
-				foreach (var body in g.components.OfType<Rigidbody>())
-					body.transform.position += body.velocity * Time.deltaTime;
-			var colliders = Colliders();
+			foreach (var body in Engine.Live<Rigidbody>())
+				body.transform.position += body.velocity * Time.deltaTime;
+			var colliders = Engine.Live<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
