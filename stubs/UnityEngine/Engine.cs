@@ -28,7 +28,8 @@ namespace UnityEngine
 
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool quit;
-		/// <summary>Each sound that starts ("sound NAME"), each level that loads ("level NAME") and a quit ("quit").</summary>
+		/// <summary>Each sound that starts ("sound NAME"), each level that loads ("level NAME"), a quit ("quit") and a script's
+		/// exception ("error CLASS.METHOD: EXCEPTION").</summary>
 		public static event Action<string> Said;
 		/// <summary>What the last frame's OnGUI drew: a label's text or a box's texture, and its clipped rectangle.</summary>
 		public static readonly List<(string text, Texture image, Rect rect)> drawn = new List<(string, Texture, Rect)>();
@@ -158,13 +159,17 @@ namespace UnityEngine
 			return m;
 		}
 
-		/// <summary>Calls the behaviour's method of that name, if it has one; a method with no parameter gets no argument.</summary>
+		/// <summary>Calls the behaviour's method of that name, if it has one; a method with no parameter gets no argument.
+		/// An exception is reported as an error line, as the engine logs it, and the caller goes on.</summary>
 		internal static object Call(MonoBehaviour b, string name, params object[] args)
 		{
 			var m = Method(b.GetType(), name);
 			if (m == null) return null;
-			return m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
+			try { return m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null); }
+			catch (Exception e) { Error(b, name, e); return null; }
 		}
+
+		static void Error(MonoBehaviour b, string name, Exception e) { Say("error " + b.GetType().Name + "." + name + ": " + e.GetType().Name); }
 
 		internal static void Send(GameObject g, string name, params object[] args)
 		{
@@ -180,9 +185,17 @@ namespace UnityEngine
 			return c;
 		}
 
+		/// <summary>Runs the coroutine's next step; an exception ends it with an error line.</summary>
 		static void Resume(Coroutine c)
 		{
-			if (!c.body.MoveNext()) { c.done = true; return; }
+			try { if (!c.body.MoveNext()) { c.done = true; return; } }
+			catch (Exception e)
+			{
+				var name = c.body.GetType().Name;
+				Error(c.owner, name.StartsWith("<") ? name.Substring(1, name.IndexOf('>') - 1) : name, e);
+				c.done = true;
+				return;
+			}
 			c.wait = c.body.Current;
 			c.since = frame;
 			var w = c.wait as WaitForSeconds;
