@@ -180,8 +180,8 @@ public static class Scenes
 		e.texture = Art("zombieDeadHead");
 		e.itemPrefabs = item;
 		e.ammoPrefab = Pickup<ammoScript>("ammoPack");
-		// Beside the zombie, clear of its own box, on the side it faces.
-		e.itemspawnPoints = Make("itemPoint", new Vector3(2, 0, 0), t).transform;
+		// Beside the zombie, clear of its own box, on its far side from the player it faces: the player walks into the drop.
+		e.itemspawnPoints = Make("itemPoint", new Vector3(-2, 0, 0), t).transform;
 		e.zombieExplodes = Sound("zombieExplodes", 1);
 		return t;
 	}

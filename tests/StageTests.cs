@@ -111,21 +111,31 @@ public class StageTests
 	public void PickupsWorkWhenThePlayerWalksIntoThem()
 	{
 		World.Enter();
-		var zombie = GameObject.FindWithTag("enemyHome").GetComponent<ramdomSpawn>().enemyPrefabs[0].GetComponent<enemy>();
-		var health = GameObject.Find("spawnMulti").GetComponent<spawnMulti>().zombiePrefabs[1].GetComponent<enemy>().itemPrefabs;
-		World.Spawn<Transform>(zombie.itemPrefabs, 2);
-		World.Spawn<Transform>(zombie.ammoPrefab, 3.5f);
-		World.Spawn<Transform>(health, 5);
+		var prefab = GameObject.Find("spawnMulti").GetComponent<spawnMulti>().zombiePrefabs[1].GetComponent<enemy>();
+		World.Spawn<Transform>(prefab.ammoPrefab, 2);
+		World.Spawn<Transform>(prefab.itemPrefabs, 3.5f);
 		World.Life.health = 4;
 		Game.Wait(0.2f);
-		Assert.Equal(250, World.Manager.playerMoney);
-		Game.Hold("rightButton", 0.8f);
-		Assert.InRange(World.Manager.playerMoney, 250 + 86, 250 + 125);
+		Game.Hold("rightButton", 0.6f);
 		Assert.InRange(gameManager.bulletsrem, 325, 349);
 		Assert.Equal(10, World.Life.health);
-		Assert.Contains("sound cash", World.said);
 		Assert.Contains("sound ammo", World.said);
-		Assert.Null(GameObject.Find("moneyPack(Clone)"));
+		World.Life.health = 1000;
+		World.Until(() => Tagged("enemy").Any(z => z.transform.position.x < 11), 20);
+		var zombie = Tagged("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
+		World.Until(() => { if (Tagged("bullet").Length == 0) Game.Tap("attackButton"); return zombie.enemyHealth <= 3.1f; }, 5);
+		// The killing shot comes from close by, where a drop on the near side would land on the player.
+		World.Until(() => zombie.transform.position.x - World.Player.transform.position.x < 4.2f, 10);
+		while (zombie.transform.position.x - World.Player.transform.position.x > 2.6f) Game.Hold("rightButton", 0.05f);
+		World.Manager.zombieskilled = 14;
+		Game.Tap("attackButton");
+		World.Until(() => GameObject.Find("moneyPack(Clone)") != null, 1);
+		int money = World.Manager.playerMoney;
+		World.said.Clear();
+		var pack = GameObject.Find("moneyPack(Clone)").transform;
+		World.Until(() => { Game.Hold("rightButton", 0.1f); return pack == null; }, 4);
+		Assert.InRange(World.Manager.playerMoney, money + 86, money + 124);
+		Assert.Contains("sound cash", World.said);
 	}
 
 	[Fact]
