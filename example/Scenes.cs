@@ -257,7 +257,8 @@ public static class Scenes
 		var background = Make("background", new Vector3(0, 3, 10), null, "background");
 		background.AddComponent<Renderer>();
 		background.AddComponent<backgroundMover>();
-		var sign = Make("thankYouSign", new Vector3(20, 4, 5), null, "tySign");
+		// In the camera's view, in front of the background; it moves along with the player.
+		var sign = Make("thankYouSign", new Vector3(0, 5, 5), null, "tySign");
 		sign.AddComponent<Renderer>().enabled = false;
 		sign.AddComponent<tySign>();
 		sign.AddComponent<backgroundMover>();

@@ -218,6 +218,9 @@ public class StageTests
 		World.Until(() => Time.time > entered + 24.5f, 25);
 		Assert.False(sign.enabled);
 		World.Until(() => sign.enabled, 1);
+		var seen = Camera.main.WorldToScreenPoint(sign.transform.position);
+		Assert.InRange(seen.x, 0, Screen.width);
+		Assert.InRange(seen.y, 0, Screen.height);
 		World.Until(() => Application.loadedLevel == 0, 2.1f);
 	}
 }
