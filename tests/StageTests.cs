@@ -68,14 +68,13 @@ public class StageTests
 	{
 		World.Enter();
 		World.Life.health = 1000;
-		World.Until(() => Tagged("enemy").Any(z => z.transform.position.x < 11), 10);
-		var zombie = Tagged("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
+		var zombie = World.NearZombie();
 		var counter = World.Counter;
 		int gone = counter.zbspawned - counter.m_numZombies;
 		Game.Tap("attackButton");
 		Game.Wait(0.3f);
 		Assert.InRange(zombie.enemyHealth, 14 - 3.1f, 14 - 2.8f);
-		World.Until(() => { if (!zombie.isDead && Tagged("bullet").Length == 0) Game.Tap("attackButton"); return zombie.isDead; }, 5);
+		World.Shoot(() => zombie.isDead, 5);
 		Assert.Contains("sound zombieExplodes", World.said);
 		World.Until(() => zombie == null, 2);
 		var m = World.Manager;
@@ -121,9 +120,8 @@ public class StageTests
 		Assert.Equal(10, World.Life.health);
 		Assert.Contains("sound ammo", World.said);
 		World.Life.health = 1000;
-		World.Until(() => Tagged("enemy").Any(z => z.transform.position.x < 11), 20);
-		var zombie = Tagged("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
-		World.Until(() => { if (Tagged("bullet").Length == 0) Game.Tap("attackButton"); return zombie.enemyHealth <= 3.1f; }, 5);
+		var zombie = World.NearZombie();
+		World.Shoot(() => zombie.enemyHealth <= 3.1f, 5);
 		// The killing shot comes from close by, where a drop on the near side would land on the player.
 		World.Until(() => zombie.transform.position.x - World.Player.transform.position.x < 4.2f, 10);
 		while (zombie.transform.position.x - World.Player.transform.position.x > 2.6f) Game.Hold("rightButton", 0.05f);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +47,24 @@ static class World
 			Assert.True(i * Engine.step < seconds, "timed out");
 			Engine.Frame();
 		}
+	}
+
+	/// <summary>The nearest zombie, once one has come within 11 units of the player's start.</summary>
+	public static enemy NearZombie()
+	{
+		Until(() => GameObject.FindGameObjectsWithTag("enemy").Any(z => z.transform.position.x < 11), 10);
+		return GameObject.FindGameObjectsWithTag("enemy").OrderBy(z => z.transform.position.x).First().GetComponent<enemy>();
+	}
+
+	/// <summary>Fires again each time no shot is in flight, until the condition holds.</summary>
+	public static void Shoot(Func<bool> done, float seconds)
+	{
+		Until(() =>
+		{
+			if (done()) return true;
+			if (GameObject.FindGameObjectsWithTag("bullet").Length == 0) Game.Tap("attackButton");
+			return done();
+		}, seconds);
 	}
 
 	public static T Spawn<T>(Component prefab, float x) where T : Component
