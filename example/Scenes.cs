@@ -268,10 +268,13 @@ public static class Scenes
 		Make("zombieCounter", Vector3.zero, null, "zombieCounter").AddComponent<ZombieCountScript>();
 		var money = Pickup<moneyScript>("moneyPack");
 		var home = Make("enemyHome", Vector3.zero, null, "enemyHome").transform;
+		// The spawn points stay level with the player, ahead of him wherever he has walked.
+		home.gameObject.AddComponent<cameraFollow>();
 		var spawn = home.gameObject.AddComponent<ramdomSpawn>();
 		spawn.spawnPoints = new[] { Make("spawnPoint0", new Vector3(12, 0, 0), home).transform, Make("spawnPoint1", new Vector3(15, 0, 0), home).transform };
 		spawn.enemyPrefabs = new[] { Zombie(money).gameObject };
 		var multi = Make("spawnMulti", Vector3.zero).AddComponent<spawnMulti>();
+		multi.gameObject.AddComponent<cameraFollow>();
 		multi.spawnPoints1[0] = Make("multiPoint", new Vector3(14, 0, 0), multi.transform).transform;
 		multi.zombiePrefabs = new[] { Zombie(money), Zombie(Pickup<heallifeScript>("healthPack")) };
 		var cars = Make("carSpawner", Vector3.zero).AddComponent<ramdomCarSpawner>();

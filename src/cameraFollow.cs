@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the camera rig level with the Player on x; playerlifebar disables it when the player dies.
+/// Keeps its object (the camera rig, the zombie spawners) level with the Player on x; playerlifebar disables the rig's when the player dies.
 /// </summary>
 [System.Serializable]
 public class cameraFollow : MonoBehaviour

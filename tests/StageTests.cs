@@ -88,6 +88,9 @@ public class StageTests
 	{
 		World.Enter();
 		World.Life.health = 1000;
+		Game.Hold("rightButton", 2);
+		World.Until(() => World.Zombies == 1, 10);
+		Assert.InRange(Tagged("enemy")[0].transform.position.x - World.Player.transform.position.x, 12, 15);
 		World.Until(() => World.Zombies == 3, 10);
 		var counter = World.Counter;
 		World.Until(() => World.Life.health < 1000, 20);
@@ -100,7 +103,7 @@ public class StageTests
 		World.Until(() => Time.time > 91, 3);
 		Assert.Equal(spawned + 1, counter.zbspawned);
 		int alive = World.Zombies;
-		Tagged("enemy")[0].transform.position = new Vector3(30, 0, 0);
+		Tagged("enemy")[0].transform.position = World.Player.transform.position + new Vector3(30, 0, 0);
 		Game.Wait(Engine.step);
 		Assert.Equal(alive - 1, World.Zombies);
 		Assert.Equal(alive - 1, Tagged("enemy").Length);
