@@ -33,6 +33,7 @@ using System;
 	// bools
 	public bool isRight; // used to check the for direction which the character is facing
 	public bool isDead;
+	private bool dying; // set once the death coroutine has started, so it starts only once
 	
 	// Blood Config
 	public Transform[] gutPrefab = new Transform[1];
@@ -198,11 +199,13 @@ using System;
 						break;
 			
 					case EnemyState.enemyDieRight:
-						StartCoroutine(DieRight());
+						if(!dying) StartCoroutine(DieRight());
+						dying = true;
 						break;
 			
 					case EnemyState.enemyDieLeft:
-						StartCoroutine(DieLeft());
+						if(!dying) StartCoroutine(DieLeft());
+						dying = true;
 						break;
 				}
 			}

@@ -76,6 +76,10 @@ public class StageTests
 		Assert.InRange(zombie.enemyHealth, 14 - 3.1f, 14 - 2.8f);
 		World.Shoot(() => zombie.isDead, 5);
 		Assert.Contains("sound zombieExplodes", World.said);
+		// Short frames while it dies, then normal ones: its one-second wait may end for several steps in one frame.
+		Time.timeScale = 0.1f;
+		Game.Wait(0.2f);
+		Time.timeScale = 1;
 		World.Until(() => zombie == null, 2);
 		var m = World.Manager;
 		Assert.InRange(m.playerScore, 1, 6);

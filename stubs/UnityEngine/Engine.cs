@@ -206,13 +206,13 @@ namespace UnityEngine
 		{
 			foreach (var c in routines.ToList())
 			{
-				if (!c.done && c.owner.gameObject.Active && c.since < frame)
+				if (!c.done && !c.owner.gameObject.destroyed && c.since < frame)
 				{
 					var child = c.wait as Coroutine;
 					if (c.wait is WaitForSeconds && now < c.until - 1e-6 || child != null && !child.done) continue;
 					Resume(c);
 				}
-				if (c.done || !c.owner.gameObject.Active) routines.Remove(c);
+				if (c.done || c.owner.gameObject.destroyed) routines.Remove(c);
 			}
 		}
 
