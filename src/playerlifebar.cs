@@ -69,11 +69,12 @@
 			
 			public virtual void  ApplyDamageAtPlayer(float damage)
 			{
+				// A dead player takes no more damage, so death starts only once.
+				if (!(health > 0)) return;
 				// Damage is scaled by frame time and a quarter: 4 damage held for one second
 				// removes 1 health.
 				health = health - (damage * Time.deltaTime * 0.25f);
-				// This runs on every damage call at or below zero, so death can start more than
-				// once.
+				// Death starts on the call that takes health to zero or below.
 				if (!(health > 0))
 				{
 					this.animation.Play("playerdies");

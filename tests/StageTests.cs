@@ -147,10 +147,14 @@ public class StageTests
 	public void ThePlayersDeathStopsTheStageAndReturnsToTheMenu()
 	{
 		World.Enter();
-		World.Until(() => World.Life.health <= 0, 30);
+		World.Until(() => World.Life.health < 10, 30);
+		// The next bite leaves exactly nothing, and a zombie bites on at zero.
+		World.Life.health = 3 * Engine.step * 0.25f;
+		World.Until(() => World.Life.health <= 0, 1);
 		var counter = World.Counter;
 		int spawned = counter.zbspawned;
-		Assert.Contains("sound headExplodes", World.said);
+		Game.Wait(0.1f);
+		Assert.Single(World.said, "sound headExplodes");
 		Assert.False(GameObject.Find("rightButton").GetComponent<hudControlRight>().enabled || GameObject.Find("leftButton").GetComponent<hudControlLeft>().enabled
 			|| GameObject.Find("attackButton").GetComponent<hudControlAttackButton>().enabled || GameObject.FindWithTag("camera").GetComponent<cameraFollow>().enabled
 			|| GameObject.FindWithTag("enemyHome").GetComponent<ramdomSpawn>().enabled);
