@@ -94,7 +94,7 @@ public virtual 	void checkattack(){
 		//If Left
 		if(velocity.x > 0 &&
 			!script1.IsRight &&
-			gameManager.bulletsrem!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
+			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
 			{
@@ -135,7 +135,7 @@ public virtual 	void checkattack(){
 
 		if(velocity.x > 0 &&
 			!script2.IsRight &&
-			gameManager.bulletsrem!=0 &&
+			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
@@ -162,7 +162,7 @@ public virtual 	void checkattack(){
 		//If Idle Left
 		if(velocity.x == 0
 			&& !script1.IsRight &&
-			gameManager.bulletsrem!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
+			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
 			{
@@ -199,7 +199,7 @@ public virtual 	void checkattack(){
 		
 		if(velocity.x == 0 &&
 			!script2.IsRight &&
-			gameManager.bulletsrem!=0 &&
+			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
@@ -227,7 +227,7 @@ public virtual 	void checkattack(){
 		//If Right
 		if(velocity.x < 0 &&
 			script2.IsRight==isTestUnitySucceeded &&
-			gameManager.bulletsrem!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
+			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
 			{
@@ -264,7 +264,7 @@ public virtual 	void checkattack(){
 		
 		if(velocity.x < 0 &&
 			script2.IsRight==isTestUnitySucceeded &&
-			gameManager.bulletsrem!=0 &&
+			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
@@ -292,7 +292,7 @@ public virtual 	void attackRightIdle()
 		//If Idle Right
 		if(velocity.x == 0
 			 && script2.IsRight==isTestUnitySucceeded &&
-			gameManager.bulletsrem!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
+			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
 			{
@@ -329,7 +329,7 @@ public virtual 	void attackRightIdle()
 		
 		if(velocity.x == 0 &&
 			 script2.IsRight==isTestUnitySucceeded &&
-			gameManager.bulletsrem!=0 &&
+			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];

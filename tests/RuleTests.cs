@@ -81,5 +81,26 @@ public class RuleTests
 		Assert.Equal(new[] { 0, -1, 0 }, Changed(() => Game.Tap("attackButton")));
 		Assert.Contains("sound shotgunShot", World.said);
 		Assert.NotNull(GameObject.Find("shotgunShell(Clone)"));
+		// The rifle and the shotgun fire on their own counter alone, facing either way.
+		foreach (var left in new[] { false, true })
+		{
+			if (left) Game.Hold("leftButton", 0.1f);
+			m.isShotGunSelected = false;
+			m.isRifleSelected = true;
+			Assert.Equal(new[] { 0, 300, 299 }, After(0, 300, 300));
+			Assert.Equal(new[] { 300, 300, 0 }, After(300, 300, 0));
+			m.isRifleSelected = false;
+			m.isShotGunSelected = true;
+			Assert.Equal(new[] { 0, 299, 300 }, After(0, 300, 300));
+			Assert.Equal(new[] { 300, 0, 300 }, After(300, 0, 300));
+		}
+	}
+
+	static int[] After(int handgun, int shotgun, int rifle)
+	{
+		gameManager.bulletsrem = handgun; gameManager.sgbulletsrem = shotgun; gameManager.rgbulletsrem = rifle;
+		Game.Wait(0.3f);
+		Game.Tap("attackButton");
+		return Ammo();
 	}
 }
