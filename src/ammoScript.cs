@@ -25,7 +25,7 @@ public class ammoScript : MonoBehaviour
 			go.GetComponent<gameManager>().giveAmmo();
 		
 			//give ammo to player, get ammo from gun and add it...
-			if(go.GetComponent<gameManager>().weaponSelected==0 || go.GetComponent<gameManager>().weaponSelected==2 || go.GetComponent<gameManager>().weaponSelected==3 || go.GetComponent<gameManager>().weaponSelected==8)
+			if(go.GetComponent<gameManager>().weaponSelected==0 || go.GetComponent<gameManager>().weaponSelected==2 || go.GetComponent<gameManager>().weaponSelected==3 || go.GetComponent<gameManager>().weaponSelected==1)
 			{
 				// Random.Range with ints excludes the maximum, so 25 to 49 bullets are added.
 				gameManager.bulletsrem += Random.Range(25, 50);

@@ -49,11 +49,11 @@ public class weaponNumber00 : MonoBehaviour
 						go.GetComponent<gameManager> ().playerMoney = go.GetComponent<gameManager> ().playerMoney - 100;
 						
 						// The purchase is always counted and charged, but bullets are only added
-						// for weapons 0, 2, 3 and 8.
+						// for weapons 0 to 3, the handguns.
 						if (go.GetComponent<gameManager> ().weaponSelected == 0 ||
 							go.GetComponent<gameManager> ().weaponSelected == 2 ||
 							go.GetComponent<gameManager> ().weaponSelected == 3	||
-							go.GetComponent<gameManager> ().weaponSelected == 8)
+							go.GetComponent<gameManager> ().weaponSelected == 1)
 						{
 							// Integer Range excludes the max, so this adds 50 to 74 bullets.
 							gameManager.bulletsrem += UnityEngine.Random.Range (50, 75);

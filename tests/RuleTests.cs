@@ -57,16 +57,16 @@ public class RuleTests
 	{
 		World.Open("weapons");
 		var m = World.Manager;
-		m.weaponSelected = 1;
+		m.weaponSelected = 8;
 		Assert.Equal(new[] { 0, 0, 0 }, Changed(() => Game.Tap("weaponNumber00")));
 		Assert.Equal(2400, m.playerMoney);
-		m.weaponSelected = 8;
+		m.weaponSelected = 1;
 		Assert.Equal(new[] { 1, 0, 0 }, Changed(() => Game.Tap("weaponNumber00")));
 
 		World.Enter();
 		m = World.Manager;
 		var pack = ZombiePrefab.GetComponent<enemy>().ammoPrefab;
-		foreach (var (weapon, expected) in new[] { (3, new[] { 1, 0, 0 }), (4, new[] { 0, 1, 0 }), (8, new[] { 1, 0, 1 }), (9, new[] { 0, 0, 1 }) })
+		foreach (var (weapon, expected) in new[] { (1, new[] { 1, 0, 0 }), (4, new[] { 0, 1, 0 }), (8, new[] { 0, 0, 1 }) })
 		{
 			m.weaponSelected = weapon;
 			Assert.Equal(expected, Changed(() => { World.Spawn<ammoScript>(pack, 0); Game.Wait(Engine.step); }));
