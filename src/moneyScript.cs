@@ -18,10 +18,13 @@ public class moneyScript : MonoBehaviour
 	
 	public virtual void OnTriggerEnter( Collider other)
 	{
-		//give money, then the money pack disappears
-		go.GetComponent<gameManager>().giveMoney();
+		//if player hits money pack, give money, then the money pack disappears
+		if(other.transform.tag == "Player")
+		{
+			go.GetComponent<gameManager>().giveMoney();
 			
-		Destroy(transform.root.gameObject);
+			Destroy(transform.root.gameObject);
+		}
 	}
 	
 	public virtual void destroyMoneyPack()

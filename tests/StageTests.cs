@@ -128,6 +128,12 @@ public class StageTests
 		Assert.Contains("sound ammo", World.said);
 		World.Life.health = 1000;
 		var zombie = World.NearZombie();
+		// A zombie that walks into a money pack leaves it lying.
+		var lying = World.Spawn<Transform>(zombie.itemPrefabs, zombie.transform.position.x);
+		int before = World.Manager.playerMoney;
+		Game.Wait(Engine.step);
+		Assert.True(lying != null && World.Manager.playerMoney == before);
+		UnityEngine.Object.Destroy(lying.gameObject);
 		World.Shoot(() => zombie.enemyHealth <= 3.1f, 5);
 		// The killing shot comes from close by, where a drop on the near side would land on the player.
 		World.Until(() => zombie.transform.position.x - World.Player.transform.position.x < 4.2f, 10);
