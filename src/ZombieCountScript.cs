@@ -4,7 +4,7 @@ using UnityEngine;
 public class ZombieCountScript : MonoBehaviour
 {
 	/// <summary>
-	/// ramdomSpawn stops spawning when this count equals 3.
+	/// ramdomSpawn stops spawning when this count reaches 3.
 	/// </summary>
 	public int m_numZombies;
 	public int zbspawned1;

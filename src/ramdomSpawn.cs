@@ -35,8 +35,8 @@ public class ramdomSpawn : MonoBehaviour
 			invoking = true;
 		}
 		
-		// A count above 3 leaves the flag as it was.
-		if(go1.GetComponent<ZombieCountScript>().m_numZombies == 3)
+		// A count of 3 or more stops the next spawn.
+		if(go1.GetComponent<ZombieCountScript>().m_numZombies >= 3)
 		{
 			invoking = false;
 		}

@@ -111,6 +111,15 @@ public class StageTests
 		Game.Wait(Engine.step);
 		Assert.Equal(alive - 1, World.Zombies);
 		Assert.Equal(alive - 1, Tagged("enemy").Length);
+		// Once the count jumps past three, as when two spawners send zombies together, the spawner stops after one more.
+		foreach (var z in Tagged("enemy")) z.transform.position = World.Player.transform.position + new Vector3(30, 0, 0);
+		var spawner = GameObject.FindWithTag("enemyHome").GetComponent<ramdomSpawn>();
+		World.Until(() => spawner.invoking, 3);
+		for (int i = 0; i < 4; i++) World.Spawn<enemy>(spawner.enemyPrefabs[0].transform, World.Player.transform.position.x + 12);
+		Game.Wait(Engine.step);
+		spawned = counter.zbspawned;
+		Game.Wait(7);
+		Assert.Equal(spawned + 1, counter.zbspawned);
 	}
 
 	[Fact]
