@@ -11,6 +11,7 @@ using System;
 	public Renderer headmatLeft;
 	public Renderer headmatRight;
 	public float moveSpeed;
+	private float walkSpeed; // moveSpeed once the stage bonus is added, for walking
 	/// <summary>
 	/// Awake draws moveSpeed from minSpeed to maxSpeed, so both limits only matter before Start
 	/// adds any stage bonus.
@@ -95,7 +96,7 @@ using System;
 		obj5 = ammoPrefab;
 		pos4 = itemspawnPoints;
 		countzombie();
-		
+		walkSpeed = moveSpeed;
 	}
 	
 	 virtual public void Awake(){
@@ -131,6 +132,7 @@ using System;
 			
 				else{	
 					animation.CrossFade ("walk");
+					moveSpeed = walkSpeed;
 					ChasePlayer();
 				}
 				
@@ -221,7 +223,7 @@ using System;
 	/// Counts this spawn, then raises speed by stage progress. Progress values 1 to 10 add 5, 10,
 	/// 20, 30, 45, 55, 65, 75, 85 or 95, and any other value adds nothing. Bonuses from several
 	/// stages add up. For example, a base of 30 with Level7Progress 4 gives 60. Inside attackRange,
-	/// FixedUpdate replaces this with attackMoveSpeed.
+	/// FixedUpdate replaces this with attackMoveSpeed, and outside it brings it back.
 	/// </summary>
 	public virtual void countzombie(){
 		go1.GetComponent<ZombieCountScript>().m_numZombies++;

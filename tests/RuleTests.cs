@@ -25,6 +25,13 @@ public class RuleTests
 		float speed = summed.moveSpeed;
 		Game.Wait(Engine.step);
 		Assert.Equal(speed + 10 + 20 + 45, summed.moveSpeed, 3);
+		// It runs at the player, and walks at its own speed again once he is out of reach.
+		summed.transform.position = World.Player.transform.position + new Vector3(5, 0, 0);
+		Game.Wait(Engine.step);
+		Assert.Equal(summed.attackMoveSpeed, summed.moveSpeed);
+		summed.transform.position = World.Player.transform.position + new Vector3(20, 0, 0);
+		Game.Wait(Engine.step);
+		Assert.Equal(speed + 10 + 20 + 45, summed.moveSpeed, 3);
 	}
 
 	[Fact]
