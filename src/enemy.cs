@@ -188,6 +188,8 @@ using System;
 		//patrol state 
 	
 			if (controller.isGrounded){
+				// On the ground the fall starts over, so gravity does not build up.
+				velocity.y = 0;
 				// State changes only take effect while grounded; in the air the last horizontal
 				// velocity is kept.
 				switch (enemyState){
