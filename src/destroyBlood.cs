@@ -14,17 +14,18 @@ public class destroyBlood : MonoBehaviour
 transform.localScale = Vector3.Lerp(startScale, endScale, t * 22.0f);
 yield return null;
 		}
-		grow();
+		StartCoroutine(grow());
 	}
 
-	public virtual void grow()
+	public virtual System.Collections.IEnumerator grow()
 	{
 		while (p < 0.5f)
 		{
 			p += Time.deltaTime * speed;
 transform.localScale = Vector3.Lerp(startScale2, endScale2, p * 25.0f);
+yield return null;
 		}
-		// Removal happens lifespan seconds after this call.
+		// Removal happens lifespan seconds after the second phase ends.
 		UnityEngine.Object.Destroy(gameObject, lifespan);
 	}
 
