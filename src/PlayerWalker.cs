@@ -37,9 +37,8 @@
 			{
 				// The Player's Walker is told it faces right before the scale check, so it is set
 				// even when no flip happens.
-				bool cx = true;
 				((Walker) player.GetComponent(typeof(Walker))).IsRight = true;
-				if (IsRight == cx)
+				if (IsRight)
 					if (!(this.transform.localScale.x >= 0))
 					{
 						// Negating x turns a mirrored (negative) scale back to face right; the
@@ -53,8 +52,7 @@
 			
 			public virtual void  moveRight()
 			{
-				bool a = true;
-				if (beingHit == a)
+				if (beingHit)
 				{
 					// While beingHit is set the step is 2 units per second instead of 7; both
 					// scale by Time.deltaTime so speed does not depend on frame rate.

@@ -39,9 +39,8 @@ public class Walker : MonoBehaviour {
 	
 	public virtual void moveLeft()
 	{
-		bool isTestUnitySucceeded=true;
 		// While beingHit is true the character walks at 2 units per second instead of 7.
-		if(beingHit==isTestUnitySucceeded)
+		if(beingHit)
 		{
 			movement=Vector3.left*Time.deltaTime*2;
 			animation.Play("walkgun");

@@ -26,7 +26,6 @@ public class attackScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		bool isTestUnitySucceeded=true;
 		controller=(CharacterController)GetComponent(typeof(CharacterController));
 		movement=Vector3.zero;
 		player=GameObject.FindWithTag("Player");
@@ -40,8 +39,8 @@ public class attackScript : MonoBehaviour {
 		animation["shootidle"].blendMode=AnimationBlendMode.Additive;
 		animation["shootidle"].speed=4.5f;
 		// Rifle and shotgun use a faster shoot animation, speed 8 instead of 4.5.
-		if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded ||
-			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded)
+		if(go.GetComponent<gameManager>().isRifleSelected ||
+			go.GetComponent<gameManager>().isShotGunSelected)
 			animation["shootidle"].speed=8;
 		// Only character 0 changes the arm texture: weapon 2 uses blueweaponTextures[1] and weapon
 		// 3 uses blueweaponTextures[2]; the transform "Arm3" must exist under the player.
@@ -69,18 +68,17 @@ public virtual 	void checkattack(){
 		
 		// velocity is never assigned in this class and stays zero, so only the idle branches can
 		// fire.
-		bool isTestUnitySucceeded=true;
 		//Left
 		if(!script1.IsRight)
 			attackLeft();
 		//Right
-		if(script2.IsRight==isTestUnitySucceeded)
+		if(script2.IsRight)
 			attackRight();
 		//LeftIdle
 		if(!script1.IsRight && velocity.x==0)
 			attackLeftIdle();
 		//RightIdle
-		if(script2.IsRight==isTestUnitySucceeded && velocity.x==0)
+		if(script2.IsRight && velocity.x==0)
 			attackRightIdle();
 	}
 	
@@ -90,19 +88,18 @@ public virtual 	void checkattack(){
 	/// </summary>
 	public virtual void attackLeft ()
 	{
-	bool isTestUnitySucceeded=true;
 		//If Left
 		if(velocity.x > 0 &&
 			!script1.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 			{
 				audio.clip=soundShoot[0];
 				audio.Play();
 			}
 			// Handgun plays soundShoot[0], shotgun soundShoot[1] and rifle soundShoot[2].
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 			{
 				audio.clip=soundShoot[2];
 				audio.Play();
@@ -110,25 +107,25 @@ public virtual 	void checkattack(){
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
 			// Rifle and handgun both eject bulletShell[1]; only the shotgun ejects bulletShell[0].
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
-				&& go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded 
+				&& go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
-				&& go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+				&& go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			animation.CrossFade("shootidle",0.01f);
 			// Each weapon spends its own counter: handgun uses bulletsrem, rifle uses rgbulletsrem
 			// and shotgun uses sgbulletsrem.
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 				gameManager.bulletsrem--;
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 				gameManager.rgbulletsrem--;
 			go.GetComponent<gameManager>().timesShot=go.GetComponent<gameManager>().timesShot+1;
 		}
@@ -136,14 +133,14 @@ public virtual 	void checkattack(){
 		if(velocity.x > 0 &&
 			!script2.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
-			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
+			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
 			audio.Play ();
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
@@ -158,18 +155,17 @@ public virtual 	void checkattack(){
 	/// </summary>
 	public virtual void attackLeftIdle ()
 	{
-		bool isTestUnitySucceeded=true;
 		//If Idle Left
 		if(velocity.x == 0
 			&& !script1.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 			{
 				audio.clip=soundShoot[0];
 				audio.Play();
 			}
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 			{
 				audio.clip=soundShoot[2];
 				audio.Play();
@@ -177,22 +173,22 @@ public virtual 	void checkattack(){
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
-				&& go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded 
+				&& go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
-				&& go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+				&& go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			animation.CrossFade("shootidle",0.01f);
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 				gameManager.bulletsrem--;
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 				gameManager.rgbulletsrem--;
 			go.GetComponent<gameManager>().timesShot=go.GetComponent<gameManager>().timesShot+1;
 		}
@@ -200,14 +196,14 @@ public virtual 	void checkattack(){
 		if(velocity.x == 0 &&
 			!script2.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
-			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
+			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
 			audio.Play ();
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
@@ -223,18 +219,17 @@ public virtual 	void checkattack(){
 	/// </summary>
 	public virtual void attackRight ()
 	{
-		bool isTestUnitySucceeded=true;
 		//If Right
 		if(velocity.x < 0 &&
-			script2.IsRight==isTestUnitySucceeded &&
+			script2.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 			{
 				audio.clip=soundShoot[0];
 				audio.Play();
 			}
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 			{
 				audio.clip=soundShoot[2];
 				audio.Play();
@@ -242,37 +237,37 @@ public virtual 	void checkattack(){
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*-2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
-				&& go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded 
+				&& go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
-				&& go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+				&& go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			animation.CrossFade("shootidle",0.01f);
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 				gameManager.bulletsrem--;
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 				gameManager.rgbulletsrem--;
 			go.GetComponent<gameManager>().timesShot=go.GetComponent<gameManager>().timesShot+1;
 		}
 		
 		if(velocity.x < 0 &&
-			script2.IsRight==isTestUnitySucceeded &&
+			script2.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
-			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
+			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
 			audio.Play ();
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*-2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
@@ -288,18 +283,17 @@ public virtual 	void checkattack(){
 /// </summary>
 public virtual 	void attackRightIdle()
 	{	
-		bool isTestUnitySucceeded=true;
 		//If Idle Right
 		if(velocity.x == 0
-			 && script2.IsRight==isTestUnitySucceeded &&
+			 && script2.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 			{
 				audio.clip=soundShoot[0];
 				audio.Play();
 			}
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 			{
 				audio.clip=soundShoot[2];
 				audio.Play();
@@ -307,37 +301,37 @@ public virtual 	void attackRightIdle()
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*-2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
-				&& go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded 
+				&& go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			if(!go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
-				&& go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+				&& go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[1],bulletSpawner.position,bulletSpawner.rotation);
 			animation.CrossFade("shootidle",0.01f);
-			if(go.GetComponent<gameManager>().isHandGunSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isHandGunSelected)
 				gameManager.bulletsrem--;
-			if(go.GetComponent<gameManager>().isRifleSelected==isTestUnitySucceeded)
+			if(go.GetComponent<gameManager>().isRifleSelected)
 				gameManager.rgbulletsrem--;
 			go.GetComponent<gameManager>().timesShot=go.GetComponent<gameManager>().timesShot+1;
 		}
 		
 		if(velocity.x == 0 &&
-			 script2.IsRight==isTestUnitySucceeded &&
+			 script2.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
-			go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded && !audio.isPlaying)
+			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
 			audio.clip=soundShoot[1];
 			audio.Play ();
 			Transform clone;
 			clone=(Transform)Instantiate(projectileFire, ShotPoint.position, ShotPoint.rotation);
 			clone.rigidbody.AddForce(transform.right*-2500);
-			if(go.GetComponent<gameManager>().isShotGunSelected==isTestUnitySucceeded 
+			if(go.GetComponent<gameManager>().isShotGunSelected 
 				&& !go.GetComponent<gameManager>().isRifleSelected 
 				&& !go.GetComponent<gameManager>().isHandGunSelected)
 				Instantiate(bulletShell[0],bulletSpawner.position,bulletSpawner.rotation);

@@ -115,7 +115,6 @@ using System;
 	/// speed set above it. So inside 4.2 the zombie always stands still and attacks.
 	/// </summary>
 	public virtual void FixedUpdate(){
-		var playercalled=true;
 		//get the player onject from the scene 
 		chaseTarget = GameObject.FindWithTag("Player").transform;
 	
@@ -154,7 +153,7 @@ using System;
 				if (moveSpeed == 0 && !isDead){
 					// Damage only lands when charSelected is 0 or 1 and isHandGunSelected is true.
 					if (go.GetComponent<gameManager>().charSelected == 0 || go.GetComponent<gameManager>().charSelected == 1){
-						if (go.GetComponent<gameManager>().isHandGunSelected == playercalled){
+						if (go.GetComponent<gameManager>().isHandGunSelected){
 							if(player.GetComponent<playerlifebar>().health >= 0 ){
 								player.GetComponent<PlayerWalker>().beingHit = true; 
 								player.GetComponent<Walker>().beingHit = true;
@@ -170,7 +169,7 @@ using System;
 				}	
 		}
 		//check for any damage 
-		if(enemyHealth <= 0 && (isDead == playercalled)){
+		if(enemyHealth <= 0 && isDead){
 			dead();
 			// Random.Range(5,15) on ints gives 5 to 14, and each check draws its own threshold.
 			// After a health drop, zombieskilled is 0, so the ammo check below cannot also fire on
@@ -608,9 +607,7 @@ using System;
 	/// Chooses the death coroutine by the current facing.
 	/// </summary>
 	public virtual void dead(){
-		var c = true;
-		
-		if(isRight == c)
+		if(isRight)
 			enemyState = EnemyState.enemyDieRight;
 		if(!isRight)
 			enemyState = EnemyState.enemyDieLeft;

@@ -22,10 +22,6 @@ public class goButton : MonoBehaviour
 	}
 	
 	public void  Update (){
-		// char0 is always true, so only blueselected set, with red and green clear, leads to map
-		// selection below.
-		bool char0 = true;
-
 		for (var i = 0; i < Input.touchCount; i++) {
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
 
@@ -45,7 +41,8 @@ public class goButton : MonoBehaviour
 					renderer.material.color = Color.Lerp(solidColor, fadedColor, fadeProgress / fadeTime);
 					audio.clip = soundSelection;
 					audio.Play();
-					if (blueselected == char0){
+					// Only blueselected set, with red and green clear, leads to map selection.
+					if (blueselected){
 						if(redselected == false){
 							if (greenselected == false){
 

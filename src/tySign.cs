@@ -19,8 +19,7 @@
 			
 			public virtual void  Update()
 			{
-				bool da = true;
-				if (this.gameObject.renderer.enabled == da)
+				if (this.gameObject.renderer.enabled)
 				{
 					// Exact float match: only a player scale of exactly -1.7 or 1.7 sets the
 					// sign's scale.
