@@ -43,7 +43,7 @@
 					{
 						// Negating x turns a mirrored (negative) scale back to face right; the
 						// shell scales are set to positive 1 to match.
-						this.transform.localScale = new Vector3(this.transform.localScale.x * - Mathf.Abs(1), this.transform.localScale.y, this.transform.localScale.z);
+						this.transform.localScale = new Vector3(this.transform.localScale.x * -1, this.transform.localScale.y, this.transform.localScale.z);
 						((attackScript) player.GetComponent(typeof(attackScript))).bulletShell[0].localScale = new Vector3(1, this.transform.localScale.y, this.transform.localScale.z);
 						((attackScript) player.GetComponent(typeof(attackScript))).bulletShell[1].localScale = new Vector3(1, this.transform.localScale.y, this.transform.localScale.z);
 					}

@@ -29,8 +29,7 @@ public class StageSelectButton : MonoBehaviour {
 			var touch = Input.touches[i];
 			var cameraRay = Camera.main.ScreenPointToRay(touch.position);
 			var hit = new RaycastHit();
-			var innerHit = hit;
-			if (Physics.Raycast(cameraRay, out innerHit, 1000) && innerHit.collider.gameObject == gameObject) {
+			if (Physics.Raycast(cameraRay, out hit, 1000) && hit.collider.gameObject == gameObject) {
 				// The pressed size is 1.02, larger than the released 0.879.
 				transform.localScale = new Vector3(1.02f, transform.localScale.y, 1.02f);
 				renderer.material.color = Color.Lerp(solidColor, fadedColor, t / fadeTime);

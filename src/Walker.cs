@@ -27,7 +27,7 @@ public class Walker : MonoBehaviour {
 		(	(PlayerWalker)(player.GetComponent(typeof(PlayerWalker)))).IsRight=false;
 		if(!IsRight)
 			if(transform.localScale.x > 0){
-				transform.localScale = new Vector3(transform.localScale.x*-Mathf.Abs(1), 
+				transform.localScale = new Vector3(transform.localScale.x*-1, 
 						transform.localScale.y, transform.localScale.z);
 			((attackScript)(player.GetComponent(typeof(attackScript)))).bulletShell[0].localScale = new Vector3(-1, 
 						transform.localScale.y, transform.localScale.z);

@@ -13,7 +13,7 @@ public class ammoScript : MonoBehaviour
 	public virtual void Start ()
 	{
 		//find the game manager
-		go = (GameObject)GameObject.FindWithTag("gameManager");
+		go = GameObject.FindWithTag("gameManager");
 		destroyMoneyPack();
 	}
 	

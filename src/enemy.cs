@@ -419,7 +419,7 @@ using System;
 		 
 		 if(transform.localScale.x < 0){
 			animation.CrossFade("walk");
-			transform.localScale = new Vector3( transform.localScale.x * -Mathf.Abs(1),transform.localScale.y ,transform.localScale.z);
+			transform.localScale = new Vector3( transform.localScale.x * -1,transform.localScale.y ,transform.localScale.z);
 		}
 	}
 	
@@ -431,7 +431,7 @@ using System;
 		//'same as previous call, be cognizant of which animtaion you want 'run', 'jump', etc
 		if(transform.localScale.x >0){
 			animation.CrossFade("walk");
-			transform.localScale = new Vector3( transform.localScale.x * -Mathf.Abs(1) ,transform.localScale.y,transform.localScale.z);
+			transform.localScale = new Vector3( transform.localScale.x * -1 ,transform.localScale.y,transform.localScale.z);
 		}
 	}
 	
@@ -553,7 +553,7 @@ using System;
 		// function which is called inside the player script . the damage value i.e a constant is passed through 
 	
 		
-		if(isRight==true && (((object)(this)) != null)){
+		if(isRight){
 			enemyHealth = enemyHealth - damage;
 			// Knockback moves the zombie toward its own facing direction.
 			transform.Translate(25*Time.deltaTime,0,0);
@@ -580,7 +580,7 @@ using System;
 			}	
 		}
 		
-		if(!isRight && (((object)(this)) != null)){
+		if(!isRight){
 			enemyHealth = enemyHealth - damage;
 			transform.Translate(-25*Time.deltaTime,0,0);
 			

@@ -27,8 +27,7 @@ public class exitButton : MonoBehaviour {
 				var touch = Input.touches[i];
 				var cameraRay = Camera.main.ScreenPointToRay(touch.position);
 				var hit = new RaycastHit();
-				var innerHit = hit;
-				if (Physics.Raycast(cameraRay, out innerHit, 1000) && innerHit.collider.gameObject == gameObject) {
+				if (Physics.Raycast(cameraRay, out hit, 1000) && hit.collider.gameObject == gameObject) {
 					transform.localScale = new Vector3(1.1f, transform.localScale.y, 0.9f);
 					// With the default FadeProgress and fadeTime the ratio is 1/1 = 1, so the
 					// colour jumps straight to fadedColor; Color.Lerp clamps the ratio to 0..1.

@@ -22,10 +22,9 @@ public class exitGameHUD : MonoBehaviour {
 			var touch = Input.touches[i];
 			var cameraRay = Camera.main.ScreenPointToRay(touch.position);
 			var hit = new RaycastHit();
-			var innerHit = hit;
 			// The raycast gates every phase here, so the release look is restored only when the
 			// finger ends over this object.
-			if (Physics.Raycast(cameraRay, out innerHit, 1000) && innerHit.collider.gameObject == gameObject) {
+			if (Physics.Raycast(cameraRay, out hit, 1000) && hit.collider.gameObject == gameObject) {
 				if (touch.phase == TouchPhase.Began) {
 					// The pressed size is 1.35 x 0.55, slightly larger than the released 1.25 x
 					// 0.5.

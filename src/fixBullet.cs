@@ -12,21 +12,19 @@ public class fixBullet : MonoBehaviour
 	public virtual void Start ()
 	{
 		//find the character that the bullet is coming from
-		go = (GameObject)GameObject.FindWithTag("Player");
+		go = GameObject.FindWithTag("Player");
 		
 		//if the player is flipped, the bullet goes backward
 		if(go.transform.localScale.x==-1.7f)
 		{
-			int i = -1;
 			// The bullet's x scale becomes exactly -1 or 1, whatever its size was before.
-			gameObject.transform.localScale = new Vector3(i, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(-1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
 		
 		//if the player is not flipped, the bullet goes forward
 		if(go.transform.localScale.x== 1.7f)
 		{
-			int i = 1;
-			gameObject.transform.localScale = new Vector3(i, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
 	}
 	

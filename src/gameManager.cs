@@ -164,7 +164,7 @@ public class gameManager : MonoBehaviour {
 			// Instantiate appends "(Clone)" to the name; renaming keeps the plain names "Player"
 			// and "MainCamera".
 			thePlayer.name = "Player";
-			var theCam = Instantiate(playerPrefab[1], spawnPoint.position, spawnPoint.rotation);;
+			var theCam = Instantiate(playerPrefab[1], spawnPoint.position, spawnPoint.rotation);
 			theCam.name = "MainCamera";
 	}
 

@@ -12,7 +12,7 @@ public class moneyScript : MonoBehaviour
 	public virtual void Start ()
 	{
 		//find the game manager
-		go = (GameObject)GameObject.FindWithTag("gameManager");
+		go = GameObject.FindWithTag("gameManager");
 		destroyMoneyPack();
 	}
 	

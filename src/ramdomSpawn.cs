@@ -15,7 +15,7 @@ public class ramdomSpawn : MonoBehaviour
 		// The start delay and period are drawn once. Each spawner keeps its own period between 1.8
 		// and 2.2 seconds.
 		InvokeRepeating("Spawn", UnityEngine.Random.Range(1.1f, 1.7f), UnityEngine.Random.Range(1.8f, 2.2f));
-		go1 = (GameObject)GameObject.FindWithTag("zombieCounter");
+		go1 = GameObject.FindWithTag("zombieCounter");
 	}
 	
 	public virtual void Spawn ()

@@ -25,17 +25,15 @@
 					// sign's scale.
 					if (go.transform.localScale.x == - 1.7F)
 					{
-						float a = 1.5F;
-						var p = this.gameObject.transform.localScale;
-						var z = p.x = a;
-						var @as = this.gameObject.transform.localScale = p;
+						var scale = this.gameObject.transform.localScale;
+						scale.x = 1.5F;
+						this.gameObject.transform.localScale = scale;
 					}
 					if (go.transform.localScale.x == 1.7F)
 					{
-						float t = 1.5F;
-						var x = this.gameObject.transform.localScale;
-						var by = x.x = t;
-						var cp = this.gameObject.transform.localScale = x;
+						var scale = this.gameObject.transform.localScale;
+						scale.x = 1.5F;
+						this.gameObject.transform.localScale = scale;
 					}
 				}
 				// Every frame with Level11Progress at 2 starts another endGame coroutine, each loading the

@@ -21,7 +21,7 @@ public class weaponNumber03 : MonoBehaviour
 		
 	public virtual void Start ()
 	{
-		go = (GameObject)GameObject.FindWithTag("gameManager");
+		go = GameObject.FindWithTag("gameManager");
 		solidColor = GetComponent<Renderer>().material.color;
 		// Alpha 0.42 is the faded end of the release-colour blend.
 		fadedColor = new Color(1.0f, 1.0f, 1.0f, 0.42f);
