@@ -18,21 +18,21 @@ public class attackScript : MonoBehaviour {
 	private CharacterController controller;
 	private Vector3 movement = Vector3.zero;
 	private GameObject player;
-	private GameObject bc;
+	private GameObject bulletCounter;
 	private GameObject go;
 	public Transform ShotPoint;
-	private Walker script1;
-	private PlayerWalker script2;
+	private Walker walker;
+	private PlayerWalker playerWalker;
 	// Use this for initialization
 	void Start () 
 	{
 		controller=(CharacterController)GetComponent(typeof(CharacterController));
 		movement=Vector3.zero;
 		player=GameObject.FindWithTag("Player");
-		bc=GameObject.FindWithTag("bulletCounter");
+		bulletCounter=GameObject.FindWithTag("bulletCounter");
 		go=GameObject.FindWithTag("gameManager");
-		script1=(Walker)player.transform.gameObject.GetComponent(typeof(Walker));
-		script2=(PlayerWalker)player.transform.gameObject.GetComponent(typeof(PlayerWalker));
+		walker=(Walker)player.transform.gameObject.GetComponent(typeof(Walker));
+		playerWalker=(PlayerWalker)player.transform.gameObject.GetComponent(typeof(PlayerWalker));
 		// shootidle runs on layer 1 in additive mode so it overlays walking or idle animations
 		// instead of replacing them.
 		animation["shootidle"].layer=1;
@@ -69,16 +69,16 @@ public virtual 	void checkattack(){
 		// velocity is never assigned in this class and stays zero, so only the idle branches can
 		// fire.
 		//Left
-		if(!script1.IsRight)
+		if(!walker.IsRight)
 			attackLeft();
 		//Right
-		if(script2.IsRight)
+		if(playerWalker.IsRight)
 			attackRight();
 		//LeftIdle
-		if(!script1.IsRight && velocity.x==0)
+		if(!walker.IsRight && velocity.x==0)
 			attackLeftIdle();
 		//RightIdle
-		if(script2.IsRight && velocity.x==0)
+		if(playerWalker.IsRight && velocity.x==0)
 			attackRightIdle();
 	}
 	
@@ -90,7 +90,7 @@ public virtual 	void checkattack(){
 	{
 		//If Left
 		if(velocity.x > 0 &&
-			!script1.IsRight &&
+			!walker.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected)
@@ -131,7 +131,7 @@ public virtual 	void checkattack(){
 		}
 
 		if(velocity.x > 0 &&
-			!script2.IsRight &&
+			!playerWalker.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
@@ -157,7 +157,7 @@ public virtual 	void checkattack(){
 	{
 		//If Idle Left
 		if(velocity.x == 0
-			&& !script1.IsRight &&
+			&& !walker.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected)
@@ -194,7 +194,7 @@ public virtual 	void checkattack(){
 		}
 		
 		if(velocity.x == 0 &&
-			!script2.IsRight &&
+			!playerWalker.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
@@ -221,7 +221,7 @@ public virtual 	void checkattack(){
 	{
 		//If Right
 		if(velocity.x < 0 &&
-			script2.IsRight &&
+			playerWalker.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected)
@@ -258,7 +258,7 @@ public virtual 	void checkattack(){
 		}
 		
 		if(velocity.x < 0 &&
-			script2.IsRight &&
+			playerWalker.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{
@@ -285,7 +285,7 @@ public virtual 	void attackRightIdle()
 	{	
 		//If Idle Right
 		if(velocity.x == 0
-			 && script2.IsRight &&
+			 && playerWalker.IsRight &&
 			(go.GetComponent<gameManager>().isRifleSelected ? gameManager.rgbulletsrem : gameManager.bulletsrem)!=0 && !go.GetComponent<gameManager>().isShotGunSelected)
 		{
 			if(go.GetComponent<gameManager>().isHandGunSelected)
@@ -322,7 +322,7 @@ public virtual 	void attackRightIdle()
 		}
 		
 		if(velocity.x == 0 &&
-			 script2.IsRight &&
+			 playerWalker.IsRight &&
 			gameManager.sgbulletsrem!=0 &&
 			go.GetComponent<gameManager>().isShotGunSelected && !audio.isPlaying)
 		{

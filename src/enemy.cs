@@ -63,38 +63,38 @@ using System;
 	
 
 	//Private memeber data
-	private Vector3 myTransform;	
+	private Vector3 startPosition;	
 	private float distanceToHome;
 	private float distanceToTarget;
 	private CharacterController controller;
 	private Vector3 velocity = Vector3.zero;
 	private float gravity = 20.0f;
 	GameObject go;
-	GameObject go1;
+	GameObject zombieCounter;
 	GameObject player;
-	private Transform obj4;
-	private Transform pos4;
-	private Transform obj5;
+	private Transform itemDrop;
+	private Transform dropPoint;
+	private Transform ammoDrop;
 	
 	/// <summary>
 	/// Start runs after Awake, so the stage bonus in countzombie adds on top of the random base
-	/// speed. The tag lookups must come before countzombie, which reads go and go1.
+	/// speed. The tag lookups must come before countzombie, which reads go and zombieCounter.
 	/// </summary>
 	public virtual void Start(){
-		//Get the characters transform
-		myTransform = transform.position;
+		//Get the character's starting position
+		startPosition = transform.position;
 		//Get the character controller used for movement and ground checks
 		controller = (CharacterController)GetComponent(typeof(CharacterController));
 		//game manager instance be accessed
 		go = GameObject.FindWithTag("gameManager");
 		//accessing the value 
-		go1 = GameObject.FindWithTag("zombieCounter");
+		zombieCounter = GameObject.FindWithTag("zombieCounter");
 		//accessing the player instance
 		player = GameObject.FindWithTag("Player");
 		
-		obj4 = itemPrefabs;
-		obj5 = ammoPrefab;
-		pos4 = itemspawnPoints;
+		itemDrop = itemPrefabs;
+		ammoDrop = ammoPrefab;
+		dropPoint = itemspawnPoints;
 		countzombie();
 		walkSpeed = moveSpeed;
 	}
@@ -147,7 +147,7 @@ using System;
 				// step still runs.
 				if(distanceToTarget >25){
 					Destroy(gameObject);
-					go1.GetComponent<ZombieCountScript>().m_numZombies--;
+					zombieCounter.GetComponent<ZombieCountScript>().m_numZombies--;
 				}
 				// deal some damage to the player 
 				if (moveSpeed == 0 && !isDead){
@@ -175,11 +175,11 @@ using System;
 			// After a health drop, zombieskilled is 0, so the ammo check below cannot also fire on
 			// the same step.
 			if(enemyHealth <= 0 && go.GetComponent<gameManager>().zombieskilled >= UnityEngine.Random.Range(5,15)){
-				Instantiate(obj4,pos4.position,pos4.rotation);
+				Instantiate(itemDrop,dropPoint.position,dropPoint.rotation);
 				go.GetComponent<gameManager>().zombieskilled =0;
 			}
 			if(enemyHealth <= 0 && go.GetComponent<gameManager>().zombieskilled >= UnityEngine.Random.Range(5,15)){
-				Instantiate(obj5,pos4.position,pos4.rotation);
+				Instantiate(ammoDrop,dropPoint.position,dropPoint.rotation);
 				go.GetComponent<gameManager>().zombieskilled =0;
 			}
 		}
@@ -227,9 +227,9 @@ using System;
 	/// FixedUpdate replaces this with attackMoveSpeed, and outside it brings it back.
 	/// </summary>
 	public virtual void countzombie(){
-		go1.GetComponent<ZombieCountScript>().m_numZombies++;
-		go1.GetComponent<ZombieCountScript>().zbspawned++;
-		go1.GetComponent<ZombieCountScript>().zbspawned1++;
+		zombieCounter.GetComponent<ZombieCountScript>().m_numZombies++;
+		zombieCounter.GetComponent<ZombieCountScript>().zbspawned++;
+		zombieCounter.GetComponent<ZombieCountScript>().zbspawned1++;
 		//  Increasing the speed of zombie as the level in increase
 		//1) stage 6
 		if(go.GetComponent<gameManager>().Level6Progress ==1)
@@ -478,7 +478,7 @@ using System;
 		// These calls still run because Destroy is deferred to the end of the frame. Points, the
 		// live count and the kill total are updated once the body is gone.
 		go.GetComponent<gameManager>().givePoints();
-		go1.GetComponent<ZombieCountScript>().m_numZombies--;
+		zombieCounter.GetComponent<ZombieCountScript>().m_numZombies--;
 		go.GetComponent<gameManager>().m_numZombiesTotal++;
 	}
 	
@@ -519,7 +519,7 @@ using System;
 		
 		Destroy(gameObject);
 		go.GetComponent<gameManager>().givePoints();
-		go1.GetComponent<ZombieCountScript>().m_numZombies--;
+		zombieCounter.GetComponent<ZombieCountScript>().m_numZombies--;
 		
 		go.GetComponent<gameManager>().m_numZombiesTotal++;
 	}

@@ -80,7 +80,7 @@ public class gameManager : MonoBehaviour {
 	
 	private Vector2 screenResolution;
 	private GameObject go;
-	private GameObject go1;
+	private GameObject player;
 	
     public void OnLevelWasLoaded ( int level  ){
 		if (level == 4) Level11Progress++;
@@ -118,7 +118,7 @@ public class gameManager : MonoBehaviour {
         // label.
         screenResolution = new Vector2(Screen.width, Screen.height);
 		go = GameObject.FindWithTag("bulletCounter");
-		go1 = GameObject.FindWithTag("Player");
+		player = GameObject.FindWithTag("Player");
 	}
 
     public void givePoints ()

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class hudControlAttackButton : MonoBehaviour
 {	private GameObject go;
-	private GameObject go1;
+	private GameObject manager;
 	public float fadeTime = 1;
 	Color solidColor;
 	Color fadedColor;
@@ -13,7 +13,7 @@ public class hudControlAttackButton : MonoBehaviour
 	public void Start (){
 
 		go = GameObject.FindWithTag ("Player");
-		go1 = GameObject.FindWithTag ("gameManager");
+		manager = GameObject.FindWithTag ("gameManager");
 		
 		solidColor = renderer.material.color;
 		fadedColor = new Color(1, 1, 1, 0.42f);

@@ -4,8 +4,8 @@ using UnityEngine;
 public class hudControlLeft : MonoBehaviour
 {
 	private GameObject go;
-	private GameObject go1;
-	private GameObject go2;
+	private GameObject background;
+	private GameObject thankYouSign;
 	public float fadeTime = 1;
 	Color solidColor;
 	Color fadedColor;
@@ -14,8 +14,8 @@ public class hudControlLeft : MonoBehaviour
 	public void  Start (){
 		
 		go = GameObject.FindWithTag ("Player");
-		go1 = GameObject.FindWithTag ("background");
-		go2 = GameObject.FindWithTag ("tySign");
+		background = GameObject.FindWithTag ("background");
+		thankYouSign = GameObject.FindWithTag ("tySign");
 		
 		solidColor = renderer.material.color;
 		fadedColor = new Color(1, 1, 1, 0.42f);
@@ -36,8 +36,8 @@ public class hudControlLeft : MonoBehaviour
 
 					// The background and the tySign object scroll together so they stay in step
 					// with the player.
-					go1.GetComponent<backgroundMover>().moveLeftBG ();
-					go2.GetComponent<backgroundMover>().moveLeftBG ();
+					background.GetComponent<backgroundMover>().moveLeftBG ();
+					thankYouSign.GetComponent<backgroundMover>().moveLeftBG ();
 					
 						renderer.material.color = Color.Lerp(solidColor, fadedColor, fadeProgress / fadeTime);
 						

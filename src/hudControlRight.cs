@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class hudControlRight : MonoBehaviour
 {	private GameObject go;
-	private GameObject go1;
-	private GameObject go2;
+	private GameObject background;
+	private GameObject thankYouSign;
 	public float fadeTime = 1;
 	Color solidColor;
 	Color fadedColor;
@@ -13,8 +13,8 @@ public class hudControlRight : MonoBehaviour
 	public void  Start (){
 		
 		go = GameObject.FindWithTag ("Player");
-		go1 = GameObject.FindWithTag ("background");
-		go2 = GameObject.FindWithTag ("tySign");
+		background = GameObject.FindWithTag ("background");
+		thankYouSign = GameObject.FindWithTag ("tySign");
 		
 		solidColor = renderer.material.color;
 		fadedColor = new Color(1, 1, 1, 0.42f);
@@ -34,8 +34,8 @@ public class hudControlRight : MonoBehaviour
 					go.GetComponent<PlayerWalker>().checkRight();
 					// Both layers must scroll the same way as the player to keep the scene
 					// aligned.
-					go1.GetComponent<backgroundMover>().moveRightBG ();
-					go2.GetComponent<backgroundMover>().moveRightBG ();
+					background.GetComponent<backgroundMover>().moveRightBG ();
+					thankYouSign.GetComponent<backgroundMover>().moveRightBG ();
 
 						// Faded while held; the else branch restores colour only when the finger
 						// lifts over the button.

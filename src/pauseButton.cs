@@ -4,8 +4,8 @@ using UnityEngine;
 public class PauseButton : MonoBehaviour
 {
 	private GameObject go;
-	private GameObject go2;
-	private GameObject go3;
+	private GameObject manager;
+	private GameObject bulletCounter;
 	public float fadeTime = 1;
 	Color solidColor;
 	Color fadedColor;
@@ -21,8 +21,8 @@ public class PauseButton : MonoBehaviour
 	public void  Start (){
 				
 		go = GameObject.FindWithTag ("Player");
-		go2 = GameObject.FindWithTag ("gameManager");
-		go3 = GameObject.FindWithTag ("bulletCounter");
+		manager = GameObject.FindWithTag ("gameManager");
+		bulletCounter = GameObject.FindWithTag ("bulletCounter");
 		
 		
 		solidColor = renderer.material.color;

@@ -33,17 +33,17 @@
 
 			public AudioClip headExplodes;
 
-			private GameObject go;
+			private GameObject fadeIn;
 
-			private GameObject goo;
+			private GameObject controlRight;
 
-			private GameObject go1;
+			private GameObject controlLeft;
 
-			private GameObject go2;
+			private GameObject controlAttack;
 
-			private GameObject go3;
+			private GameObject cameraRig;
 
-			private GameObject go4;
+			private GameObject enemyHome;
 
 			private float nextFire = 0;
 
@@ -51,12 +51,12 @@
 
 			public virtual void  Start()
 			{
-				go = GameObject.FindWithTag("fadeIn");
-				goo = GameObject.FindWithTag("controlRight");
-				go1 = GameObject.FindWithTag("controlLeft");
-				go2 = GameObject.FindWithTag("controlAttack");
-				go3 = GameObject.FindWithTag("camera");
-				go4 = GameObject.FindWithTag("enemyHome");
+				fadeIn = GameObject.FindWithTag("fadeIn");
+				controlRight = GameObject.FindWithTag("controlRight");
+				controlLeft = GameObject.FindWithTag("controlLeft");
+				controlAttack = GameObject.FindWithTag("controlAttack");
+				cameraRig = GameObject.FindWithTag("camera");
+				enemyHome = GameObject.FindWithTag("enemyHome");
 				// Layer 1 lets the death animation override walk and idle clips on layer 0.
 				this.animation["playerdies"].layer = 1;
 			}
@@ -120,11 +120,11 @@
 				StartCoroutine(this.playerDied());
 				if (!(health > 0))
 				{
-					((hudControlRight) goo.GetComponent(typeof(hudControlRight))).enabled = false;
-					((hudControlLeft) go1.GetComponent(typeof(hudControlLeft))).enabled = false;
-					((hudControlAttackButton) go2.GetComponent(typeof(hudControlAttackButton))).enabled = false;
-					((cameraFollow) go3.GetComponent(typeof(cameraFollow))).enabled = false;
-					((ramdomSpawn) go4.GetComponent(typeof(ramdomSpawn))).enabled = false;
+					((hudControlRight) controlRight.GetComponent(typeof(hudControlRight))).enabled = false;
+					((hudControlLeft) controlLeft.GetComponent(typeof(hudControlLeft))).enabled = false;
+					((hudControlAttackButton) controlAttack.GetComponent(typeof(hudControlAttackButton))).enabled = false;
+					((cameraFollow) cameraRig.GetComponent(typeof(cameraFollow))).enabled = false;
+					((ramdomSpawn) enemyHome.GetComponent(typeof(ramdomSpawn))).enabled = false;
 				}
 			}
 			
@@ -136,7 +136,7 @@
 				yield return new WaitForSeconds(1);
 				Instantiate(goPrefab, tittleSpawner.position, goPrefab.rotation);
 				yield return new WaitForSeconds(2);
-				((fadeinTexture) go.GetComponent(typeof(fadeinTexture))).enabled = true;
+				((fadeinTexture) fadeIn.GetComponent(typeof(fadeinTexture))).enabled = true;
 				yield return new WaitForSeconds(2);
 				Application.LoadLevel("mainMenu");
 			}

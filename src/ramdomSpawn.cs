@@ -7,7 +7,7 @@ public class ramdomSpawn : MonoBehaviour
 	public GameObject[] enemyPrefabs;
 	public GameObject lightZombiePrefab;
 	public GameObject heavyZombiePrefab;
-	private GameObject go1;
+	private GameObject zombieCounter;
 	public bool invoking;
 	
 	public virtual void Start ()
@@ -15,7 +15,7 @@ public class ramdomSpawn : MonoBehaviour
 		// The start delay and period are drawn once. Each spawner keeps its own period between 1.8
 		// and 2.2 seconds.
 		InvokeRepeating("Spawn", UnityEngine.Random.Range(1.1f, 1.7f), UnityEngine.Random.Range(1.8f, 2.2f));
-		go1 = GameObject.FindWithTag("zombieCounter");
+		zombieCounter = GameObject.FindWithTag("zombieCounter");
 	}
 	
 	public virtual void Spawn ()
@@ -30,13 +30,13 @@ public class ramdomSpawn : MonoBehaviour
 			Instantiate(thisEnemy, spawnPoint.position, spawnPoint.rotation);
 		}
 		
-		if(go1.GetComponent<ZombieCountScript>().m_numZombies < 3)
+		if(zombieCounter.GetComponent<ZombieCountScript>().m_numZombies < 3)
 		{
 			invoking = true;
 		}
 		
 		// A count of 3 or more stops the next spawn.
-		if(go1.GetComponent<ZombieCountScript>().m_numZombies >= 3)
+		if(zombieCounter.GetComponent<ZombieCountScript>().m_numZombies >= 3)
 		{
 			invoking = false;
 		}

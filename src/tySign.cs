@@ -9,12 +9,12 @@
 
 			private GameObject go;
 
-			private GameObject go1;
+			private GameObject manager;
 
 			public virtual void  Start()
 			{
 				go = GameObject.FindWithTag("Player");
-				go1 = GameObject.FindWithTag("gameManager");
+				manager = GameObject.FindWithTag("gameManager");
 			}
 			
 			public virtual void  Update()
@@ -38,7 +38,7 @@
 				}
 				// Every frame with Level11Progress at 2 starts another endGame coroutine, each loading the
 				// menu after 27 seconds.
-				if (((gameManager) go1.GetComponent(typeof(gameManager))).Level11Progress == 2)
+				if (((gameManager) manager.GetComponent(typeof(gameManager))).Level11Progress == 2)
 				{
 					StartCoroutine(this.endGame());
 				}
