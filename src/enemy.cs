@@ -563,8 +563,8 @@ using System;
 			int posNumber = UnityEngine.Random.Range(0,spawnPoints.Length);
 			
 			Transform preBlood = bloodPrefab[indexNumber];
-			Transform pos1 = spawnPoints[posNumber];
-			Instantiate(preBlood,pos1.position,pos1.rotation);
+			Transform bloodPoint = spawnPoints[posNumber];
+			Instantiate(preBlood,bloodPoint.position,bloodPoint.rotation);
 			
 			// The killing hit sets isDead, plays the burst sound and spawns guts. The actual death
 			// state is entered from FixedUpdate.
@@ -572,10 +572,10 @@ using System;
 				isDead = true;
 				audio.clip = zombieExplodes;
 				audio.Play();
-				int indexNumber2 = UnityEngine.Random.Range(0,gutPrefab.Length);
-				int posNumber2 = UnityEngine.Random.Range(0,gutspawnPoints.Length);
-				Transform guts = gutPrefab[indexNumber2];
-				Transform gutspos = gutspawnPoints[posNumber2];
+				int gutIndexNumber = UnityEngine.Random.Range(0,gutPrefab.Length);
+				int gutPosNumber = UnityEngine.Random.Range(0,gutspawnPoints.Length);
+				Transform guts = gutPrefab[gutIndexNumber];
+				Transform gutspos = gutspawnPoints[gutPosNumber];
 				Instantiate(guts,gutspos.position,gutspos.rotation);
 			}	
 		}
@@ -588,17 +588,17 @@ using System;
 			int posNumber = UnityEngine.Random.Range(0,spawnPoints.Length);
 			
 			Transform preBlood = bloodPrefabLeft[indexNumber];
-			Transform pos1 = spawnPoints[posNumber];
-			Instantiate(preBlood,pos1.position,pos1.rotation);
+			Transform bloodPoint = spawnPoints[posNumber];
+			Instantiate(preBlood,bloodPoint.position,bloodPoint.rotation);
 			
 			if(enemyHealth <= 0){
 				isDead = true;
 				audio.clip = zombieExplodes;
 				audio.Play();
-				int indexNumber2 = UnityEngine.Random.Range(0,gutPrefab.Length);
-				int posNumber2 = UnityEngine.Random.Range(0,gutspawnPoints.Length);
-				Transform guts = gutPrefab[indexNumber2];
-				Transform gutspos = gutspawnPoints[posNumber2];
+				int gutIndexNumber = UnityEngine.Random.Range(0,gutPrefab.Length);
+				int gutPosNumber = UnityEngine.Random.Range(0,gutspawnPoints.Length);
+				Transform guts = gutPrefab[gutIndexNumber];
+				Transform gutspos = gutspawnPoints[gutPosNumber];
 				Instantiate(guts,gutspos.position,gutspos.rotation);
 			}
 		}
@@ -612,5 +612,4 @@ using System;
 		if(!isRight)
 			enemyState = EnemyState.enemyDieLeft;
 	}
-	public virtual void Main(){}
 }

@@ -87,9 +87,9 @@
 					nextFire = Time.time + fireRate;
 					int r = UnityEngine.Random.Range(0, bloodPrefab.Length);
 					int p = UnityEngine.Random.Range(0, spawnPoints.Length);
-					var o = bloodPrefab[r];
-					var fire = spawnPoints[p];
-					Instantiate(o, fire.position, fire.rotation);
+					var blood = bloodPrefab[r];
+					var spawnPoint = spawnPoints[p];
+					Instantiate(blood, spawnPoint.position, spawnPoint.rotation);
 				}
 			}
 			

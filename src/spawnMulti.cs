@@ -17,11 +17,11 @@ public class spawnMulti : MonoBehaviour
 	
 	public virtual void Spawn ()
 	{
-		int index1 = UnityEngine.Random.Range(0, zombiePrefabs.Length);
-		int spawn1 = UnityEngine.Random.Range(0, spawnPoints1.Length);
+		int index = UnityEngine.Random.Range(0, zombiePrefabs.Length);
+		int spawn = UnityEngine.Random.Range(0, spawnPoints1.Length);
 		 
-		Transform thisEnemy1 = zombiePrefabs[index1];
-		Transform spawnPoint1 = spawnPoints1[spawn1];
-		Instantiate(thisEnemy1, spawnPoint1.position, spawnPoint1.rotation);
+		Transform thisEnemy = zombiePrefabs[index];
+		Transform spawnPoint = spawnPoints1[spawn];
+		Instantiate(thisEnemy, spawnPoint.position, spawnPoint.rotation);
 	}
 }
