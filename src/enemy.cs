@@ -72,9 +72,6 @@ using System;
 	GameObject go;
 	GameObject zombieCounter;
 	GameObject player;
-	private Transform itemDrop;
-	private Transform dropPoint;
-	private Transform ammoDrop;
 	
 	/// <summary>
 	/// Start runs after Awake, so the stage bonus in countzombie adds on top of the random base
@@ -92,9 +89,6 @@ using System;
 		//accessing the player instance
 		player = GameObject.FindWithTag("Player");
 		
-		itemDrop = itemPrefabs;
-		ammoDrop = ammoPrefab;
-		dropPoint = itemspawnPoints;
 		countzombie();
 		walkSpeed = moveSpeed;
 	}
@@ -175,11 +169,11 @@ using System;
 			// After a health drop, zombieskilled is 0, so the ammo check below cannot also fire on
 			// the same step.
 			if(enemyHealth <= 0 && go.GetComponent<gameManager>().zombieskilled >= UnityEngine.Random.Range(5,15)){
-				Instantiate(itemDrop,dropPoint.position,dropPoint.rotation);
+				Instantiate(itemPrefabs,itemspawnPoints.position,itemspawnPoints.rotation);
 				go.GetComponent<gameManager>().zombieskilled =0;
 			}
 			if(enemyHealth <= 0 && go.GetComponent<gameManager>().zombieskilled >= UnityEngine.Random.Range(5,15)){
-				Instantiate(ammoDrop,dropPoint.position,dropPoint.rotation);
+				Instantiate(ammoPrefab,itemspawnPoints.position,itemspawnPoints.rotation);
 				go.GetComponent<gameManager>().zombieskilled =0;
 			}
 		}
